@@ -222,7 +222,7 @@ public class PointerMoveScript : MonoBehaviour
 
         }
         // 完美区间角度 +6 为左边正中 
-        else if (angle < ( controllerPerFactScopeWidth + 6) && angle > controllerPerFactScopeWidth)
+        else if (angle < ( controllerPerFactScopeWidth + 6) && angle >= controllerPerFactScopeWidth)
         {
             // Any non-perfect shot resets the streak and the bonus.
             GameControllerScript.Instance.attackPerfect = 0;

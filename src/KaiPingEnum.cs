@@ -1,0 +1,7 @@
+/// <summary>
+/// 广告种类
+/// </summary>
+public enum KaiPingEnum
+{
+    expressFeed
+}

@@ -1,0 +1,67 @@
+// Plain stand-in for the Unity engine: animation, sound, art and the Android bridge. There are no
+// clips, sounds, pictures or device here.
+using System;
+using System.Collections.Generic;
+
+namespace UnityEngine
+{
+    public class AudioClip : Object { }
+
+    public class Sprite : Object { }
+
+    public class Texture : Object { }
+
+    public struct AnimatorStateInfo
+    {
+        /// <summary>The stand-in has no clips: every state lasts 1 s.</summary>
+        public float length
+        {
+            get { return 1; }
+        }
+    }
+
+    public class Animator : Behaviour
+    {
+        public void Play(string stateName) { }
+
+        public AnimatorStateInfo GetCurrentAnimatorStateInfo(int layerIndex)
+        {
+            return new AnimatorStateInfo();
+        }
+    }
+
+    public class AudioSource : Behaviour
+    {
+        public void PlayOneShot(AudioClip clip)
+        {
+            Debug.Log("PlayOneShot " + clip.name);
+        }
+    }
+
+    public class AndroidJavaObject
+    {
+        protected readonly string className;
+
+        public AndroidJavaObject(string className)
+        {
+            this.className = className;
+        }
+    }
+
+    public class AndroidJavaClass : AndroidJavaObject
+    {
+        /// <summary>The device's Java side is not here: a host registers answers under "class.method".</summary>
+        public static readonly Dictionary<string, Func<object[], object>> answers = new Dictionary<string, Func<object[], object>>();
+
+        public AndroidJavaClass(string className) : base(className) { }
+
+        public T CallStatic<T>(string methodName, params object[] args)
+        {
+            if (!answers.TryGetValue(className + "." + methodName, out var answer))
+            {
+                throw new InvalidOperationException("No Android device here answers " + className + "." + methodName);
+            }
+            return (T)answer(args);
+        }
+    }
+}

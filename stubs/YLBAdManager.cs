@@ -1,0 +1,22 @@
+using UnityEngine;
+
+/// <summary>
+/// Stand-in for the YLB ad network's SDK, which is not here. A load only logs; a rewarded video is
+/// reported as watched to the end, as the network's callback would.
+/// </summary>
+public class YLBAdManager
+{
+    public static YLBAdManager _instance = new YLBAdManager();
+
+    public void LoadRewardVideoAd()
+    {
+        Debug.Log("YLB: load rewarded video");
+    }
+
+    public void ShowRewardVideoAd()
+    {
+        Debug.Log("YLB: rewarded video watched");
+        UnityDoDesSingle<AdManager>.Get.GetReward();
+        UnityDoDesSingle<AdManager>.Get.RewardAction?.Invoke();
+    }
+}
