@@ -2,7 +2,7 @@ using UnityEngine;
 
 /// <summary>
 /// Stand-in for the CSJ ad network's SDK, which is not here. Loads and the feed ad only log; a
-/// rewarded video is reported as watched to the end, as the network's callback would.
+/// rewarded video is reported as watched to the end through RewardVideoCallback.
 /// </summary>
 public class CSJAdvController
 {
@@ -15,9 +15,7 @@ public class CSJAdvController
 
     public void ShowExpressRewardAd()
     {
-        Debug.Log("CSJ: rewarded video watched");
-        UnityDoDesSingle<AdManager>.Get.GetReward();
-        UnityDoDesSingle<AdManager>.Get.RewardAction?.Invoke();
+        RewardVideoCallback.Watched("CSJ");
     }
 
     public void ShowExpressFeedAd()

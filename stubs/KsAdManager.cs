@@ -2,7 +2,7 @@ using UnityEngine;
 
 /// <summary>
 /// Stand-in for the Ks ad network's SDK, which is not here. A load only logs; a rewarded video is
-/// reported as watched to the end, as the network's callback would.
+/// reported as watched to the end through RewardVideoCallback.
 /// </summary>
 public class KsAdManager : MonoBehaviour
 {
@@ -13,8 +13,6 @@ public class KsAdManager : MonoBehaviour
 
     public void ShowReweadVideoAd()
     {
-        Debug.Log("Ks: rewarded video watched");
-        UnityDoDesSingle<AdManager>.Get.GetReward();
-        UnityDoDesSingle<AdManager>.Get.RewardAction?.Invoke();
+        RewardVideoCallback.Watched("Ks");
     }
 }

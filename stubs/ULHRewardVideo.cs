@@ -2,7 +2,7 @@ using UnityEngine;
 
 /// <summary>
 /// Stand-in for the YLH ad network's SDK, which is not here. A load only logs; a rewarded video is
-/// reported as watched to the end, as the network's callback would.
+/// reported as watched to the end through RewardVideoCallback.
 /// </summary>
 public class ULHRewardVideo
 {
@@ -15,8 +15,6 @@ public class ULHRewardVideo
 
     public void ShowRewardVideoAd()
     {
-        Debug.Log("YLH: rewarded video watched");
-        UnityDoDesSingle<AdManager>.Get.GetReward();
-        UnityDoDesSingle<AdManager>.Get.RewardAction?.Invoke();
+        RewardVideoCallback.Watched("YLH");
     }
 }

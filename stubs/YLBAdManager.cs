@@ -2,7 +2,7 @@ using UnityEngine;
 
 /// <summary>
 /// Stand-in for the YLB ad network's SDK, which is not here. A load only logs; a rewarded video is
-/// reported as watched to the end, as the network's callback would.
+/// reported as watched to the end through RewardVideoCallback.
 /// </summary>
 public class YLBAdManager
 {
@@ -15,8 +15,6 @@ public class YLBAdManager
 
     public void ShowRewardVideoAd()
     {
-        Debug.Log("YLB: rewarded video watched");
-        UnityDoDesSingle<AdManager>.Get.GetReward();
-        UnityDoDesSingle<AdManager>.Get.RewardAction?.Invoke();
+        RewardVideoCallback.Watched("YLB");
     }
 }
