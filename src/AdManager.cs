@@ -1,6 +1,8 @@
 using System.Collections.Generic;
 using UnityEngine;
 using System;
+using System.Globalization;
+using System.Linq;
 using Random = UnityEngine.Random;
 
 // 必现创建
@@ -275,7 +277,7 @@ public class AdManager : UnityDoDesSingle<AdManager>
 
         // The first timestamp in adTime marks the start of the current window.
         CurrAd.currNum += 1;
-        AdModel.adTime.Add(DateTime.Now.ToString());
+        AdModel.adTime.Add(DateTime.Now.ToString(CultureInfo.InvariantCulture));
         Debug.Log(string.Format("展示完成{0}第{1}次广告，时间记录：{2}",CurrAd.ToString(), CurrAd.currNum, DateTime.Now.ToString()));
         Save();
         CutRule();
@@ -338,10 +340,13 @@ public class AdManager : UnityDoDesSingle<AdManager>
     /// </summary>
     public void LoadRewardAd()
     {
-        // A target of 0 skips that network. If all four targets are 0, this recurses without end.
+        // A target of 0 skips that network. If all four targets are 0, nothing is loaded.
         if (CurrAd.targetNum ==0)
         {
-            NextAd();
+            if (Array.Exists(priority, item => item.targetNum > 0))
+            {
+                NextAd();
+            }
             return;
         }
         switch (CurrAd.ToString())
@@ -426,8 +431,8 @@ public class AdManager : UnityDoDesSingle<AdManager>
         if (CurrAd.currNum >= CurrAd.targetNum)
         {
             string firstTime = AdModel.adTime[0];
-            // Parsed with the current culture, matching how the timestamp was stored.
-            DateTime Cjsdata = Convert.ToDateTime(firstTime);
+            // Stored and parsed with the invariant culture, so a change of locale reads the same time.
+            DateTime Cjsdata = Convert.ToDateTime(firstTime, CultureInfo.InvariantCulture);
             if (DateTime.Now.Subtract(Cjsdata).TotalSeconds >= CurrAd.maxTime)
             {
                 // Example: target 3 in 3600 s, with the first play 4000 s ago. One play is dropped
@@ -437,8 +442,8 @@ public class AdManager : UnityDoDesSingle<AdManager>
                 Save();
                 // 超过时间看广告次数
                 LoadRewardAd();
-                // This index read throws if adTime is now empty, that is, when the target was 1.
-                Debug.Log("没有在规定时间内达到广告请求上线，当前平台" + CurrAd.ToString() + "已看广告次数减一，从新设置新的第一次观看广告时间:" + AdModel.adTime[0]);
+                // When the target was 1, adTime is now empty and no time is shown.
+                Debug.Log("没有在规定时间内达到广告请求上线，当前平台" + CurrAd.ToString() + "已看广告次数减一，从新设置新的第一次观看广告时间:" + AdModel.adTime.FirstOrDefault());
              }
             else {
                 NextAd();

@@ -29,7 +29,9 @@ public class DownTImeButtonScript : MonoBehaviour {
             if (PlayerPrefs.HasKey("ButtonTimerTask")
                 && StaticData.Ins.DailytaskDataAutoData[transform.parent.parent.parent.GetComponent<TaskIDScript>().ID].tasktype==4)
             {
-                var nowtime = WeatherSetSingin();
+                // Time past the end, as after a pause, counts as the last second, so 0:00 still
+                // unlocks the button.
+                var nowtime = Math.Min(WeatherSetSingin(), maxMintue * 60 - 1);
 
                 if (nowtime <= maxMintue * 60)
                 {
@@ -68,8 +70,7 @@ public class DownTImeButtonScript : MonoBehaviour {
     }
 
     /// <summary>
-    /// Returns the seconds elapsed since the saved start time. Months count as 30 days and years as
-    /// 360 days.
+    /// Returns the seconds elapsed since the saved start time, counting days by the calendar.
     /// </summary>
     int WeatherSetSingin()
     {
@@ -84,14 +85,12 @@ public class DownTImeButtonScript : MonoBehaviour {
         int[] NowloginTime = GetTimeSqite(saveTime);
 
 
-        int Rcent = NowCurrentTime[0] - NowloginTime[0];
-        int Rmonth = NowCurrentTime[1] - NowloginTime[1];
-        int Rday = NowCurrentTime[2] - NowloginTime[2];
+        int Rday = (new DateTime(NowCurrentTime[0], NowCurrentTime[1], NowCurrentTime[2]) - new DateTime(NowloginTime[0], NowloginTime[1], NowloginTime[2])).Days;
         int Rhours = NowCurrentTime[3] - NowloginTime[3];
         int Rminis = NowCurrentTime[4] - NowloginTime[4];
         int Rsecond = NowCurrentTime[5] - NowloginTime[5];
 
-        var totalSecond = Rcent * 12 * 30 * 24 * 3600 + Rmonth * 30 * 24 * 3600 + Rday * 24 * 3600 + Rhours * 60 * 60 + Rminis * 60 + Rsecond;
+        var totalSecond = Rday * 24 * 3600 + Rhours * 60 * 60 + Rminis * 60 + Rsecond;
         return totalSecond;
     }
 

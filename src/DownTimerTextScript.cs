@@ -99,14 +99,12 @@ public class DownTimerTextScript : MonoBehaviour {
         int[] NowloginTime = GetTimeSqiteNow(saveTime);
 
 
-        int Rcent = NowCurrentTime[0] - NowloginTime[0];
-        int Rmonth = NowCurrentTime[1] - NowloginTime[1];
-        int Rday = NowCurrentTime[2] - NowloginTime[2];
+        int Rday = (new DateTime(NowCurrentTime[0], NowCurrentTime[1], NowCurrentTime[2]) - new DateTime(NowloginTime[0], NowloginTime[1], NowloginTime[2])).Days;
         int Rhours = NowCurrentTime[3] - NowloginTime[3];
         int Rminis = NowCurrentTime[4] - NowloginTime[4];
         int Rsecond = NowCurrentTime[5] - NowloginTime[5];
 
-        var totalSecond = Rcent * 12 * 30 * 24 * 3600 + Rmonth * 30 * 24 * 3600 + Rday * 24 * 3600 + Rhours * 60 * 60 + Rminis * 60 + Rsecond;
+        var totalSecond = Rday * 24 * 3600 + Rhours * 60 * 60 + Rminis * 60 + Rsecond;
         return totalSecond;
     }
 

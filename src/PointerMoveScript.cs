@@ -104,9 +104,10 @@ public class PointerMoveScript : MonoBehaviour
 
         // 调用角色射击，速度
         _playerAnimator.Play("PlayFootBall");
+        // Applies Play now, so the state info below is the kick's and not the previous state's.
+        _playerAnimator.Update(0);
 
-        // Launches the ball 0.2 s before the kick clip ends. This reads the state info in the same
-        // frame as Play, so it may still be the previous state's length.
+        // Launches the ball 0.2 s before the kick clip ends.
         Invoke("StarBallMove", _playerAnimator.GetCurrentAnimatorStateInfo(0).length - 0.2f);
 
     }
@@ -184,7 +185,7 @@ public class PointerMoveScript : MonoBehaviour
             // 生成一组脱危效果
             var loadEff = Instantiate((GameObject)Resources.Load("Effect/EffectTuoWei"));
             loadEff.transform.SetParent(GameObject.FindGameObjectWithTag("Ball").transform);
-            loadEff.transform.position =Vector3.zero;
+            loadEff.transform.localPosition =Vector3.zero;
 
             GameControllerScript.Instance.attackPerfect += 1;
 

@@ -47,6 +47,18 @@ public class AdTests : SceneTest
     }
 
     [Fact]
+    public void LoadSkipsNetworksWithTargetZeroAndLoadsNothingWhenAllAreZero()
+    {
+        var ads = UnityDoDesSingle<AdManager>.Get;
+        ads.SetEachNum(0, 0, 0, 0);
+        ads.LoadRewardAd();
+        Assert.Equal(0, ads.AdModel.currPriority);
+        ads.SetEachNum(0, 0, 1, 0);
+        ads.LoadRewardAd();
+        Assert.Equal(2, ads.AdModel.currPriority);
+    }
+
+    [Fact]
     public void SetRankPlaysTheHighestIndexFirst()
     {
         var ads = UnityDoDesSingle<AdManager>.Get;

@@ -26,6 +26,9 @@ public class ShotTests : SceneTest
     public void ArrowSwingsAndPlayGameLaunchesTheBallBeforeTheKickEnds()
     {
         var ball = BuildGameScene();
+        var player = GameObject.FindGameObjectWithTag("Player").GetComponent<Animator>();
+        player.stateLengths["Idle"] = 3;
+        player.Play("Idle");
         var pointer = Add<PointerMoveScript>("Pointer");
         float least = 0, most = 0;
         for (int frame = 0; frame < 300; frame++)

@@ -22,7 +22,7 @@ public class TimerTests : SceneTest
     }
 
     [Fact]
-    public void TaskButtonCountsDownTwoMinutesThenUnlocks()
+    public void TaskButtonCountsDownTwoMinutesThenUnlocksEvenIfFramesSkipTheEnd()
     {
         var (button, background, text) = BuildTaskButton(1);
         StartButtonTimer(75);
@@ -34,6 +34,14 @@ public class TimerTests : SceneTest
         Assert.True(button.enabled);
         Assert.False(PlayerPrefs.HasKey("ButtonTimerTask"));
         Assert.False(background.activeSelf);
+
+        StartButtonTimer(120);
+        Assert.Equal("00 : 00", text.text);
+        Assert.False(PlayerPrefs.HasKey("ButtonTimerTask"));
+        StartButtonTimer(75);
+        StartButtonTimer(300);
+        Assert.True(button.enabled);
+        Assert.False(PlayerPrefs.HasKey("ButtonTimerTask"));
     }
 
     private (DownTimerTextScript timer, Button button) BuildTimerText()

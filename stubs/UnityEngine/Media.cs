@@ -13,20 +13,30 @@ namespace UnityEngine
 
     public struct AnimatorStateInfo
     {
-        /// <summary>The stand-in has no clips: every state lasts 1 s.</summary>
-        public float length
-        {
-            get { return 1; }
-        }
+        public float length { get; internal set; }
     }
 
     public class Animator : Behaviour
     {
-        public void Play(string stateName) { }
+        /// <summary>Each state's clip length in seconds, as a controller would hold it; other states last 1 s.</summary>
+        public readonly Dictionary<string, float> stateLengths = new Dictionary<string, float>();
+        private string state = "", nextState = "";
+
+        /// <summary>As in the engine, the state changes when the animator next updates: each frame, or by Update.</summary>
+        public void Play(string stateName)
+        {
+            nextState = stateName;
+        }
+
+        public void Update(float deltaTime)
+        {
+            state = nextState;
+        }
 
         public AnimatorStateInfo GetCurrentAnimatorStateInfo(int layerIndex)
         {
-            return new AnimatorStateInfo();
+            float length;
+            return new AnimatorStateInfo { length = stateLengths.TryGetValue(state, out length) ? length : 1 };
         }
     }
 

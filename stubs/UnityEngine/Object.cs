@@ -222,6 +222,13 @@ namespace UnityEngine
         private Transform parentTransform;
 
         public Vector3 position { get; set; }
+
+        /// <summary>The position from the parent's; the stand-in keeps no rotation or scale.</summary>
+        public Vector3 localPosition
+        {
+            get { return parentTransform == null ? position : position - parentTransform.position; }
+            set { position = parentTransform == null ? value : parentTransform.position + value; }
+        }
         public Vector3 localEulerAngles { get; set; }
 
         /// <summary>The stand-in keeps no rotation matrix, so up is the world's up.</summary>

@@ -14,7 +14,7 @@ namespace UnityEngine
 
         /// <summary>
         /// Runs frames of Time.deltaTime until that much game time has passed, at least one: new
-        /// components' Start, then Update, due Invoke calls, then coroutines.
+        /// components' Start, then Update, due Invoke calls, coroutines, then animators.
         /// </summary>
         public static void Run(float seconds)
         {
@@ -49,6 +49,10 @@ namespace UnityEngine
                 {
                     coroutines.Remove(coroutine);
                     Step(coroutine.owner, coroutine.routine);
+                }
+                foreach (var animator in GameObject.scene.SelectMany(g => g.components).OfType<Animator>().ToList())
+                {
+                    animator.Update(Time.deltaTime);
                 }
             }
         }
