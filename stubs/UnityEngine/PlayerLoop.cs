@@ -21,7 +21,8 @@ namespace UnityEngine
             for (int i = Math.Max(1, FrameAfter(seconds) - frame); i > 0; i--)
             {
                 frame++;
-                var behaviours = GameObject.scene.SelectMany(g => g.components).OfType<MonoBehaviour>().ToList();
+                var components = GameObject.scene.SelectMany(g => g.components).ToList();
+                var behaviours = components.OfType<MonoBehaviour>().ToList();
                 foreach (var behaviour in behaviours.Where(b => !b.started))
                 {
                     if (IsRunning(behaviour))
@@ -50,7 +51,7 @@ namespace UnityEngine
                     coroutines.Remove(coroutine);
                     Step(coroutine.owner, coroutine.routine);
                 }
-                foreach (var animator in GameObject.scene.SelectMany(g => g.components).OfType<Animator>().ToList())
+                foreach (var animator in components.OfType<Animator>())
                 {
                     animator.Update(Time.deltaTime);
                 }
