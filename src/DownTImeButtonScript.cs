@@ -5,12 +5,12 @@ using UnityEngine.UI;
 using System;
 /// <summary>
 /// Shows a countdown on a task's reward button and keeps the button locked until the timer saved
-/// under "ButtonTimerTask" has run for maxMintue minutes.
+/// under "ButtonTimerTask" has run for maxMinute minutes.
 /// </summary>
 public class DownTImeButtonScript : MonoBehaviour {
     Text showDownText;
     GameObject textBG;
-    int maxMintue = 2;
+    int maxMinute = 2;
 
 
     void Start () {
@@ -31,29 +31,29 @@ public class DownTImeButtonScript : MonoBehaviour {
             {
                 // Time past the end, as after a pause, counts as the last second, so 0:00 still
                 // unlocks the button.
-                var nowtime = Math.Min(WeatherSetSingin(), maxMintue * 60 - 1);
+                var elapsed = Math.Min(GetElapsedSeconds(), maxMinute * 60 - 1);
 
-                if (nowtime <= maxMintue * 60)
+                if (elapsed <= maxMinute * 60)
                 {
                     textBG.SetActive(true);
                     // The display counts down from 1:59 to 0:00 over 120 seconds. For example,
-                    // nowtime 75 gives hour 0 and 59 - 15 = 44, shown as "00 : 44".
-                    var hour = 1 - nowtime / 60;
-                    var miuteSecond = 59 - nowtime % 60;
-                    if (miuteSecond >= 10)
+                    // elapsed 75 gives minute 0 and 59 - 15 = 44, shown as "00 : 44".
+                    var minute = 1 - elapsed / 60;
+                    var second = 59 - elapsed % 60;
+                    if (second >= 10)
                     {
-                        showDownText.text = "0" + hour + " : " + miuteSecond;
+                        showDownText.text = "0" + minute + " : " + second;
                     }
                     else
                     {
-                        showDownText.text = "0" + hour + " : " + "0" + miuteSecond;
+                        showDownText.text = "0" + minute + " : " + "0" + second;
                     }
                     MyToolsScript.Instance.UISetEnable(typeof(Button), false, new Transform[] {
                     transform.parent
                 });
                     // At 0:00 the button is unlocked and the key is deleted, so later frames skip
                     // the whole block until a new start time is saved.
-                    if (hour == 0 && miuteSecond == 0)
+                    if (minute == 0 && second == 0)
                     {
                         MyToolsScript.Instance.UISetEnable(typeof(Button), true, new Transform[] {
                     transform.parent
@@ -72,26 +72,25 @@ public class DownTImeButtonScript : MonoBehaviour {
     /// <summary>
     /// Returns the seconds elapsed since the saved start time, counting days by the calendar.
     /// </summary>
-    int WeatherSetSingin()
+    int GetElapsedSeconds()
     {
         string curtime = WEBTimeManagerScript.CurrentTime;
 
         string saveTime = PlayerPrefs.GetString("ButtonTimerTask");
 
 
-        int[] NowCurrentTime = GetTimeSqite(curtime);
+        int[] current = SplitTime(curtime);
 
 
-        int[] NowloginTime = GetTimeSqite(saveTime);
+        int[] saved = SplitTime(saveTime);
 
 
-        int Rday = (new DateTime(NowCurrentTime[0], NowCurrentTime[1], NowCurrentTime[2]) - new DateTime(NowloginTime[0], NowloginTime[1], NowloginTime[2])).Days;
-        int Rhours = NowCurrentTime[3] - NowloginTime[3];
-        int Rminis = NowCurrentTime[4] - NowloginTime[4];
-        int Rsecond = NowCurrentTime[5] - NowloginTime[5];
+        int days = (new DateTime(current[0], current[1], current[2]) - new DateTime(saved[0], saved[1], saved[2])).Days;
+        int hours = current[3] - saved[3];
+        int minutes = current[4] - saved[4];
+        int seconds = current[5] - saved[5];
 
-        var totalSecond = Rday * 24 * 3600 + Rhours * 60 * 60 + Rminis * 60 + Rsecond;
-        return totalSecond;
+        return days * 24 * 3600 + hours * 60 * 60 + minutes * 60 + seconds;
     }
 
     /// <summary>
@@ -99,7 +98,7 @@ public class DownTImeButtonScript : MonoBehaviour {
     /// month, day, hour, minute, second, because the callers read indexes 0 to 5. int.Parse throws
     /// on any non-numeric piece.
     /// </summary>
-    public int[] GetTimeSqite(string _str)
+    public int[] SplitTime(string _str)
     {
         string pattern = @"[/]|[ ]|[:]";
 

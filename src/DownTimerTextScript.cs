@@ -2,13 +2,13 @@ using UnityEngine;
 using UnityEngine.UI;
 using System;
 /// <summary>
-/// Counts down from StartDownTimer over MaxMintue minutes, locking the parent's button until the
+/// Counts down from StartDownTimer over MaxMinute minutes, locking the parent's button until the
 /// time is up.
 /// </summary>
 public class DownTimerTextScript : MonoBehaviour {
     public Text showDownText;
     public GameObject textBG;
-    int maxMintue;
+    int maxMinute;
     private void Start()
     {
         showDownText = transform.Find("Text").GetComponent<Text>();
@@ -16,50 +16,50 @@ public class DownTimerTextScript : MonoBehaviour {
     }
     private void Update()
     {
-        var nowtime = WeatherSetSingin();
+        var elapsed = GetElapsedSeconds();
        
 
-        // With MaxMintue left at 0 this is never true, so the button unlocks and actionTime runs
+        // With MaxMinute left at 0 this is never true, so the button unlocks and actionTime runs
         // on the first frame.
-        if (nowtime < MaxMintue * 60)
+        if (elapsed < MaxMinute * 60)
         {
-            Debug.Log(MaxMintue * 60);
+            Debug.Log(MaxMinute * 60);
             textBG.SetActive(true);
-            // Minutes always count down from 59, whatever MaxMintue is. For example, nowtime 125
+            // Minutes always count down from 59, whatever MaxMinute is. For example, elapsed 125
             // gives 59 - 2 = 57 and 59 - 5 = 54, shown as "57:54".
-            var hour = 59 - nowtime / 60;
-            var miuteSecond = 59 - nowtime % 60;
-            if (miuteSecond >= 10)
+            var minute = 59 - elapsed / 60;
+            var second = 59 - elapsed % 60;
+            if (second >= 10)
             {
-                if (hour >= 10)
+                if (minute >= 10)
                 {
-                    showDownText.text = hour + ":" + miuteSecond;
+                    showDownText.text = minute + ":" + second;
 
                 }
                 else
                 {
-                    showDownText.text = "0" + hour + ":" + miuteSecond;
+                    showDownText.text = "0" + minute + ":" + second;
                 }
                   
                
             }
             else
             {
-                if (hour < 10)
+                if (minute < 10)
                 {
-                    showDownText.text = "0" + hour + ":" + "0" + miuteSecond;
+                    showDownText.text = "0" + minute + ":" + "0" + second;
 
                 }
                 else
                 {
-                    showDownText.text = hour + ":" + "0" + miuteSecond;
+                    showDownText.text = minute + ":" + "0" + second;
 
                 }
 
 
             }
             // The "reward after" suffix is added only for a 60-minute timer.
-            if (maxMintue==60)
+            if (maxMinute==60)
             {
                 showDownText.text = showDownText.text + "后领取奖励";
 
@@ -84,7 +84,7 @@ public class DownTimerTextScript : MonoBehaviour {
 
 
     }
-    int WeatherSetSingin()
+    int GetElapsedSeconds()
     {
         string curtime = WEBTimeManagerScript.CurrentTime;
 
@@ -93,22 +93,21 @@ public class DownTimerTextScript : MonoBehaviour {
         string saveTime = startDownTimer;
 
 
-        int[] NowCurrentTime = GetTimeSqiteNow(curtime);
+        int[] current = SplitTime(curtime);
 
 
-        int[] NowloginTime = GetTimeSqiteNow(saveTime);
+        int[] saved = SplitTime(saveTime);
 
 
-        int Rday = (new DateTime(NowCurrentTime[0], NowCurrentTime[1], NowCurrentTime[2]) - new DateTime(NowloginTime[0], NowloginTime[1], NowloginTime[2])).Days;
-        int Rhours = NowCurrentTime[3] - NowloginTime[3];
-        int Rminis = NowCurrentTime[4] - NowloginTime[4];
-        int Rsecond = NowCurrentTime[5] - NowloginTime[5];
+        int days = (new DateTime(current[0], current[1], current[2]) - new DateTime(saved[0], saved[1], saved[2])).Days;
+        int hours = current[3] - saved[3];
+        int minutes = current[4] - saved[4];
+        int seconds = current[5] - saved[5];
 
-        var totalSecond = Rday * 24 * 3600 + Rhours * 60 * 60 + Rminis * 60 + Rsecond;
-        return totalSecond;
+        return days * 24 * 3600 + hours * 60 * 60 + minutes * 60 + seconds;
     }
 
-    public int[] GetTimeSqiteNow(string _str)
+    public int[] SplitTime(string _str)
     {
         string pattern = @"[/]|[ ]|[:]";
 
@@ -121,16 +120,16 @@ public class DownTimerTextScript : MonoBehaviour {
         }
         return _timeArray;
     }
-    public int MaxMintue
+    public int MaxMinute
     {
         get
         {
-            return maxMintue;
+            return maxMinute;
         }
 
         set
         {
-            maxMintue = value;
+            maxMinute = value;
         }
     }
 

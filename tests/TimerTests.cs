@@ -58,7 +58,7 @@ public class TimerTests : SceneTest
         var (timer, button) = BuildTimerText();
         int calls = 0;
         timer.actionTime = () => calls++;
-        timer.MaxMintue = 60;
+        timer.MaxMinute = 60;
         RunSecondsAfterStart(125, start => timer.StartDownTimer = start);
         Assert.Equal("57:54后领取奖励", timer.showDownText.text);
         Assert.False(button.enabled);
@@ -74,12 +74,12 @@ public class TimerTests : SceneTest
     public void CountdownTextsPadEachFieldAndOnlyTheHourTimerSaysWhen()
     {
         var (timer, _) = BuildTimerText();
-        timer.MaxMintue = 60;
+        timer.MaxMinute = 60;
         RunSecondsAfterStart(3545, start => timer.StartDownTimer = start);
         Assert.Equal("00:54后领取奖励", timer.showDownText.text);
         RunSecondsAfterStart(3595, start => timer.StartDownTimer = start);
         Assert.Equal("00:04后领取奖励", timer.showDownText.text);
-        timer.MaxMintue = 2;
+        timer.MaxMinute = 2;
         RunSecondsAfterStart(55, start => timer.StartDownTimer = start);
         Assert.Equal("59:04", timer.showDownText.text);
 
