@@ -10,18 +10,18 @@ public class BallMoveScript : MonoBehaviour
 
     private Vector3 moveDirection;
     private float moveSpeed;
-    private bool weatherMove;
+    private bool isMoving;
 
-    public void StarBallMove(Vector3 dic, float speed, int num)
+    public void StarBallMove(Vector3 direction, float speed, int num)
     {
-        moveDirection = dic + new Vector3(sideOffsets[num], 0, 0);
+        moveDirection = direction + new Vector3(sideOffsets[num], 0, 0);
         moveSpeed = speed;
-        weatherMove = true;
+        isMoving = true;
     }
 
     void Update()
     {
-        if (weatherMove && GameControllerScript.Instance.FootBallMove)
+        if (isMoving && GameControllerScript.Instance.FootBallMove)
         {
             transform.position += moveDirection * moveSpeed * Time.deltaTime;
         }

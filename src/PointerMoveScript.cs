@@ -11,15 +11,15 @@ public class PointerMoveScript : MonoBehaviour
     /// <summary>
     /// 箭头方向最大
     /// </summary>
-    private float maxRotationAnigle = 33;
+    private float maxRotationAngle = 33;
     /// <summary>
     /// 箭头方向最小
     /// </summary>
-    private float mainRotationAnigle = -33;
+    private float minRotationAngle = -33;
     /// <summary>
     /// 箭头方向
     /// </summary>
-    private int pointerRationDiction = 1;
+    private int pointerRotationDirection = 1;
     /// <summary>
     /// 箭头转动速度
     /// </summary>
@@ -49,7 +49,7 @@ public class PointerMoveScript : MonoBehaviour
     /// <summary>
     /// 是否开始
     /// </summary>
-    private bool weatherStarGame = true;
+    private bool isSwinging = true;
 
 
 
@@ -57,7 +57,7 @@ public class PointerMoveScript : MonoBehaviour
     void Start()
     {
         _playerAnimator = GameObject.FindGameObjectWithTag("Player").GetComponent<Animator>();
-        // The coroutine keeps running after a shot, but it does no work once weatherStarGame is
+        // The coroutine keeps running after a shot, but it does no work once isSwinging is
         // false.
         StartCoroutine("RotationIE");
     }
@@ -71,7 +71,7 @@ public class PointerMoveScript : MonoBehaviour
 
         while (true)
         {
-            if (weatherStarGame)
+            if (isSwinging)
             {
                 ControllerPointerRotation();
             }
@@ -94,7 +94,7 @@ public class PointerMoveScript : MonoBehaviour
         GameControllerScript.Instance.FootBallMove = true;
 
         // Stops the swing so the captured angle is final.
-        weatherStarGame = false;
+        isSwinging = false;
 
         // 获取并且给角度安大于0的数字
         var inspectorRotationValue = MyToolsScript.Instance.GetInspectorRotationValueMethod(transform).y;
@@ -120,11 +120,11 @@ public class PointerMoveScript : MonoBehaviour
 
         AudioSourceFootBallScript.musicClip_Action(3);
 
-        var dic = GameObject.Find("Target").transform.position - transform.position;
+        var direction = GameObject.Find("Target").transform.position - transform.position;
 
         // Speed drops with angle. Example: angle 5 gives 1.2 - 0.5 = 0.7. Past 12 degrees the
         // speed becomes negative.
-        GameObject.FindGameObjectWithTag("Ball").GetComponent<BallMoveScript>().StarBallMove(dic,1.2f- angle*0.1f, angleTargetNum);
+        GameObject.FindGameObjectWithTag("Ball").GetComponent<BallMoveScript>().StarBallMove(direction,1.2f- angle*0.1f, angleTargetNum);
         
         // Removing the component ends the swing coroutine, so a second PlayGame cannot fire.
         Destroy(transform.GetComponent<PointerMoveScript>());
@@ -143,16 +143,16 @@ public class PointerMoveScript : MonoBehaviour
 
         // 让箭头进行左右转动
         // 如果 箭头角度到达最小值 则 运动方向变换
-        if (rotationY <= mainRotationAnigle)
+        if (rotationY <= minRotationAngle)
         {
             // The limits are tested after the rotation overshoots, so the angle can pass ±33
             // slightly before reversing.
-            pointerRationDiction = 1;
+            pointerRotationDirection = 1;
         }
         // 如果 箭头角度到达最大值 则 运动方向变换
-        if (rotationY >= maxRotationAnigle)
+        if (rotationY >= maxRotationAngle)
         {
-            pointerRationDiction = -1;
+            pointerRotationDirection = -1;
         }
 
         // 当角度接近 左右方向时 速度变快
@@ -160,7 +160,7 @@ public class PointerMoveScript : MonoBehaviour
 
         // Scaled by deltaTime, so the swing rate is frame-rate independent. The peak rate is about
         // 76 degrees per second.
-        transform.Rotate(this.transform.up * pointerRationDiction, pointerRotationSpeed * Time.deltaTime * 35);
+        transform.Rotate(this.transform.up * pointerRotationDirection, pointerRotationSpeed * Time.deltaTime * 35);
     }
 
     /// <summary>
@@ -171,12 +171,12 @@ public class PointerMoveScript : MonoBehaviour
     private int GetNum(float angle)
     {
         // 控制 完美射门角度数 宽度
-        float controllerPerFactScopeWidth = 3f;
+        float perfectScopeWidth = 3f;
 
         var backGround = GameObject.Find("GameSceneCanvas").transform;
 
         // 完美射门区间
-        if (angle < controllerPerFactScopeWidth)
+        if (angle < perfectScopeWidth)
         {
 
 
@@ -192,27 +192,27 @@ public class PointerMoveScript : MonoBehaviour
             switch (GameControllerScript.Instance.attackPerfect)
             {
                 case 1:
-                     Instantiate((GameObject)Resources.Load("FootEff/perfect1"), backGround);
+                     Instantiate(Resources.Load("FootEff/perfect1"), backGround);
                     GameControllerScript.Instance.upGolde = 0.3f;
                     break;
                 case 2:
                     // 生成一组完美射门动画
-                    Instantiate((GameObject)Resources.Load("FootEff/perfect2"), backGround);
+                    Instantiate(Resources.Load("FootEff/perfect2"), backGround);
                     GameControllerScript.Instance.upGolde = 0.6f;
                     break;
                 case 3:
                     // 生成一组完美射门动画
-                    Instantiate((GameObject)Resources.Load("FootEff/perfect3"), backGround);
+                    Instantiate(Resources.Load("FootEff/perfect3"), backGround);
                     GameControllerScript.Instance.upGolde = 0.9f;
                     break;
                 case 4:
                     // 生成一组完美射门动画
-                    Instantiate((GameObject)Resources.Load("FootEff/perfect4"), backGround);
+                    Instantiate(Resources.Load("FootEff/perfect4"), backGround);
                     GameControllerScript.Instance.upGolde = 1.2f;
                     break;
                 default:
                     // 生成一组完美射门动画
-                    Instantiate((GameObject)Resources.Load("FootEff/perfect5"), backGround);
+                    Instantiate(Resources.Load("FootEff/perfect5"), backGround);
                     GameControllerScript.Instance.upGolde = 1.5f;
                     break;
 
@@ -223,7 +223,7 @@ public class PointerMoveScript : MonoBehaviour
 
         }
         // 完美区间角度 +6 为左边正中 
-        else if (angle < ( controllerPerFactScopeWidth + 6) && angle >= controllerPerFactScopeWidth)
+        else if (angle < ( perfectScopeWidth + 6) && angle >= perfectScopeWidth)
         {
             // Any non-perfect shot resets the streak and the bonus.
             GameControllerScript.Instance.attackPerfect = 0;
@@ -232,7 +232,7 @@ public class PointerMoveScript : MonoBehaviour
             return 1;
         }
         // 完美区间角度 +12 为左边边边
-        else if (angle < (controllerPerFactScopeWidth + 12) && angle >= (controllerPerFactScopeWidth + 6))
+        else if (angle < (perfectScopeWidth + 12) && angle >= (perfectScopeWidth + 6))
         {
             GameControllerScript.Instance.attackPerfect = 0;
 
@@ -240,7 +240,7 @@ public class PointerMoveScript : MonoBehaviour
             return 2;
         }
         // 完美区间角度 +18 为右边正中 速度偏右
-        else if (angle < (controllerPerFactScopeWidth + 18) && angle >= (controllerPerFactScopeWidth + 12))
+        else if (angle < (perfectScopeWidth + 18) && angle >= (perfectScopeWidth + 12))
         {
             GameControllerScript.Instance.attackPerfect = 0;
 
@@ -248,7 +248,7 @@ public class PointerMoveScript : MonoBehaviour
             return 3;
         }
         // 完美区间角度 +24 为右边边边
-        else if (angle < controllerPerFactScopeWidth + 24 && angle >= controllerPerFactScopeWidth + 18)
+        else if (angle < perfectScopeWidth + 24 && angle >= perfectScopeWidth + 18)
         {
             GameControllerScript.Instance.attackPerfect = 0;
 
