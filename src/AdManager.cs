@@ -24,7 +24,7 @@ public class Number
     {
         get
         {
-            switch (name.ToString())
+            switch (name)
             {
                 case "CsjNumber":
                     return UnityDoDesSingle<AdManager>.Get.AdModel.csjNum;
@@ -40,7 +40,7 @@ public class Number
         }
         set
         {
-            switch (name.ToString())
+            switch (name)
             {
                 case "CsjNumber":
                     UnityDoDesSingle<AdManager>.Get.AdModel.csjNum = value;
@@ -79,7 +79,7 @@ public class Number
 
     public override string ToString()
     {
-        return name.ToString();
+        return name;
     }
 
 }
@@ -191,9 +191,9 @@ public class AdManager : UnityDoDesSingle<AdManager>
         }
     }
 
-    Number GetNumber(int name)
+    Number GetNumber(int id)
     {
-        switch (name)
+        switch (id)
         {
             case 1:
                 return csjNumber;
@@ -215,11 +215,11 @@ public class AdManager : UnityDoDesSingle<AdManager>
     {
         // This call forces CurrAd to build priority before it is written below.
         CurrAd.ToString();
-        List<adrand> list = new List<adrand>();
-        list.Add(new adrand { index = CsjIndex, name = 1 });
-        list.Add(new adrand { index = YlbIndex, name = 2 });
-        list.Add(new adrand { index = YlhIndex, name = 3 });
-        list.Add(new adrand { index = KsIndex, name = 4 });
+        List<AdRank> list = new List<AdRank>();
+        list.Add(new AdRank { index = CsjIndex, id = 1 });
+        list.Add(new AdRank { index = YlbIndex, id = 2 });
+        list.Add(new AdRank { index = YlhIndex, id = 3 });
+        list.Add(new AdRank { index = KsIndex, id = 4 });
 
 
         // The highest index comes first. Equal indices keep an unspecified relative order.
@@ -230,7 +230,7 @@ public class AdManager : UnityDoDesSingle<AdManager>
         {
             // priority keeps the new order but currPriority is unchanged, so the current network
             // may change.
-            priority[i] = GetNumber(list[i].name);
+            priority[i] = GetNumber(list[i].id);
         }
 
 
@@ -240,29 +240,29 @@ public class AdManager : UnityDoDesSingle<AdManager>
         }
 
     }
-    private struct adrand
+    private struct AdRank
     {
         public int index;
-        public int name;
+        public int id;
 
     }
     /// <summary>
     /// 顺序分别是穿山甲，优量熊，英雄，快手
     /// </summary>
-    public void SetEachNum(int CsjIndex, int YlbIndex, int YlhIndex ,int _ksIndex)
+    public void SetEachNum(int csjNum, int ylbNum, int ylhNum ,int ksNum)
     {
-        CsjNumber.targetNum = CsjIndex;
-        YlbNumber.targetNum= YlbIndex;
-        YlhNumber.targetNum= YlhIndex;
-        KsNumber.targetNum = _ksIndex;
+        CsjNumber.targetNum = csjNum;
+        YlbNumber.targetNum= ylbNum;
+        YlhNumber.targetNum= ylhNum;
+        KsNumber.targetNum = ksNum;
     }
 
-    public void SetMaxTime(int CsjIndex, int YlbIndex, int YlhIndex, int ksIndex)
+    public void SetMaxTime(int csjTime, int ylbTime, int ylhTime, int ksTime)
     {
-        csjNumber.maxTime = CsjIndex;
-        ylbNumber.maxTime = YlbIndex;
-        ylhNumber.maxTime = YlhIndex;
-        ksNumber.maxTime = ksIndex;
+        csjNumber.maxTime = csjTime;
+        ylbNumber.maxTime = ylbTime;
+        ylhNumber.maxTime = ylhTime;
+        ksNumber.maxTime = ksTime;
 
         priority = new Number[] { CsjNumber, YlbNumber, YlhNumber, KsNumber };
         foreach (var item in priority)
@@ -432,8 +432,8 @@ public class AdManager : UnityDoDesSingle<AdManager>
         {
             string firstTime = AdModel.adTime[0];
             // Stored and parsed with the invariant culture, so a change of locale reads the same time.
-            DateTime Cjsdata = Convert.ToDateTime(firstTime, CultureInfo.InvariantCulture);
-            if (DateTime.Now.Subtract(Cjsdata).TotalSeconds >= CurrAd.maxTime)
+            DateTime firstDate = Convert.ToDateTime(firstTime, CultureInfo.InvariantCulture);
+            if (DateTime.Now.Subtract(firstDate).TotalSeconds >= CurrAd.maxTime)
             {
                 // Example: target 3 in 3600 s, with the first play 4000 s ago. One play is dropped
                 // and the count goes from 3 to 2.
