@@ -7,17 +7,17 @@ using UnityEngine.Events;
 /// </summary>
 public  class ClassSingle<T> where T : new()
 {
-	private static T get;
+	private static T _ins;
 
 
     public static T Get
 	{
 		get {
-			if (get == null)
+			if (_ins == null)
 			{
-			    get = new T();
+			    _ins = new T();
            }
-			return get; }
+			return _ins; }
 	}
 
 }

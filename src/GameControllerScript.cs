@@ -49,7 +49,7 @@ public class GameControllerScript : MonoBehaviour
     /// <summary>
     /// 累计红包金额，单位为万分之一元
     /// </summary>
-    public int RedPackgeNum
+    public int RedPackageNum
     {
         get
         {

@@ -7,17 +7,17 @@ using UnityEngine.UI;
 public class GetMoneyRecordShowUIScript : MonoBehaviour {
 	// Use this for initialization
 	void Start () {
-        transform.GetComponent<Button>().onClick.AddListener(GetMoneryButtionRecord);
+        transform.GetComponent<Button>().onClick.AddListener(GetMoneyButtonRecord);
 	}
 
-    void GetMoneryButtionRecord()
+    void GetMoneyButtonRecord()
     {
         // With token "00000" the record page is never opened.
         if (WXMenagerScript.WXToken == "00000")
         {
             return;
         }
-            Instantiate((GameObject)Resources.Load("UI/UIPage/RedPackage/GetMoneyRecordCanvas"));
+            Instantiate(Resources.Load("UI/UIPage/RedPackage/GetMoneyRecordCanvas"));
     }
     
 }

@@ -37,10 +37,10 @@ public class LevelRedPackageAwardScript : MonoBehaviour {
         // when it is below that.
         if (GameControllerScript.Instance.LevelNum == 6 && GameControllerScript.CreatRedPackageGetMoneyCount == 1 && WXMenagerScript.WXHasWithdrawal==0)
         {
-            if (GameControllerScript.Instance.RedPackgeNum < 3500)
+            if (GameControllerScript.Instance.RedPackageNum < 3500)
             {
                 // Example: a total of 3120 gives an award of 380, so the total becomes 3500.
-                showGetAward = 3500 - GameControllerScript.Instance.RedPackgeNum;
+                showGetAward = 3500 - GameControllerScript.Instance.RedPackageNum;
             }
             else
             {
@@ -75,17 +75,17 @@ public class LevelRedPackageAwardScript : MonoBehaviour {
 
         }
         // The total is stored in units of 1/10000 yuan, as the display below shows.
-        GameControllerScript.Instance.RedPackgeNum += showGetAward;
+        GameControllerScript.Instance.RedPackageNum += showGetAward;
 
         showGetAward_Text.text = showGetAward.ToString();
 
         // Truncates to two decimals rather than rounding. Example: 3567 becomes 0.3567, then 35,
         // so it shows 0.35元.
-        showHaveMoney_Text.text = "累计金额 :" + ((int)((GameControllerScript.Instance.RedPackgeNum / 10000.0f) * 100) / 100.0f).ToString("0.00")+ "元";
+        showHaveMoney_Text.text = "累计金额 :" + ((int)((GameControllerScript.Instance.RedPackageNum / 10000.0f) * 100) / 100.0f).ToString("0.00")+ "元";
 
         goGetMoney_Button.onClick.AddListener(GOGetMoneyFunction);
         backPage_Button.onClick.AddListener(BackPageButtonFunction);
-        showGetMoneyRecord_Button.onClick.AddListener(ShwoGetMoneyRecordFunction);
+        showGetMoneyRecord_Button.onClick.AddListener(ShowGetMoneyRecordFunction);
     }
 
     public void BackPageButtonFunction()
@@ -106,19 +106,19 @@ public class LevelRedPackageAwardScript : MonoBehaviour {
         // 显示逻辑第一次过关卡 而且没有获取提现并显示
         if (GameControllerScript.Instance.LevelNum == 6 && GameControllerScript.CreatRedPackageGetMoneyCount == 1 && WXMenagerScript.WXHasWithdrawal == 0)
         {
-            Instantiate((GameObject)Resources.Load("UI/UIPage/RedPackage/GetMoney"));
+            Instantiate(Resources.Load("UI/UIPage/RedPackage/GetMoney"));
         }
         Destroy(transform.parent.gameObject);
     }
 
-    public void ShwoGetMoneyRecordFunction()
+    public void ShowGetMoneyRecordFunction()
     {
         //如果未通过到个性化页面提现
         if (GameControllerScript.Instance.LevelNum == 6 && GameControllerScript.CreatRedPackageGetMoneyCount == 1 && WXMenagerScript.WXHasWithdrawal == 0 && WXMenagerScript.WXToken == "00000")
         {
             return;
         }
-            Instantiate((GameObject)Resources.Load("UI/UIPage/RedPackage/GetMoneyRecordCanvas"));
+            Instantiate(Resources.Load("UI/UIPage/RedPackage/GetMoneyRecordCanvas"));
     }
 
 }

@@ -35,7 +35,7 @@ public class RedPackageTests : SceneTest
         var award = OpenLevelRedPackage();
         int got = int.Parse(award.showGetAward_Text.text);
         Assert.InRange(got, 150, 170);
-        Assert.Equal(got, GameControllerScript.Instance.RedPackgeNum);
+        Assert.Equal(got, GameControllerScript.Instance.RedPackageNum);
         Assert.Equal("累计金额 :0.01元", award.showHaveMoney_Text.text);
         Assert.Same(continueSprite, award.gotoGetMoney_Image.sprite);
 
@@ -54,7 +54,7 @@ public class RedPackageTests : SceneTest
         GameControllerScript.Instance.LevelNum = level;
         GameControllerScript.CreatRedPackageGetMoneyCount = count;
         WXMenagerScript.WXHasWithdrawal = withdrawal;
-        GameControllerScript.Instance.RedPackgeNum = total;
+        GameControllerScript.Instance.RedPackageNum = total;
         var award = OpenLevelRedPackage();
         Assert.InRange(int.Parse(award.showGetAward_Text.text), least, most);
         Assert.Equal("累计金额 :" + shown + "元", award.showHaveMoney_Text.text);
